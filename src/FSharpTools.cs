@@ -2,12 +2,9 @@ using Microsoft.FSharp.Core;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using static Microsoft.FSharp.Core.LanguagePrimitives;
-using static Microsoft.FSharp.Core.Operators;
-using static Microsoft.FSharp.Core.OptimizedClosures;
 using cc = System.Collections.Generic;
 using static FSharpTools.String;
 
