@@ -18,8 +18,7 @@ namespace FSharpTools
         {
             // Trailing '\0' characters are dropped first, so fixed-width buffers padded with nulls
             // still parse; a null input becomes "" and yields None.
-            var tryParseExact = System.DateTime.TryParseExact(trimEnd('\0', dateString), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out var item);
-            if ((tryParseExact))
+            if (System.DateTime.TryParseExact(trimEnd('\0', dateString), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out var item))
             {
                 return FSharpOption<System.DateTime>.Some(item);
             }
@@ -47,7 +46,7 @@ namespace FSharpTools
         /// </summary>
         internal static int partAt(string[] parts, int index)
         {
-            if ((index < parts.Length))
+            if (index < parts.Length)
             {
                 // A part that is not an integer throws here; only a missing index falls back to
                 // zero.
