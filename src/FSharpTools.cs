@@ -110,11 +110,9 @@ namespace FSharpTools
 
             public override Unit Invoke(Tuple<k, v> tupledArg)
             {
-                var x = tupledArg.Item1;
-                var v = tupledArg.Item2;
                 // Indexer assignment, not Add: a duplicate key overwrites the earlier value, so
                 // the last pair for a key wins instead of throwing.
-                result[x] = v;
+                result[tupledArg.Item1] = tupledArg.Item2;
                 return null;
             }
         }
